@@ -1,0 +1,6 @@
+using UnityEngine;
+public enum AdKinds
+{
+	Interstitial = 0,
+	BannerUnder = 1
+}
