@@ -41,17 +41,9 @@ namespace GoogleMobileAds.Common
 		{
 			Debug.Log("Ad shown: " + m_ad);
 		}
-		public void HideBannerView()
-		{
-			Debug.Log("Ad hidden: " + m_ad);
-		}
-		public void DestroyBannerView()
-		{
-			Debug.Log("Ad destroyed: " + m_ad);
-		}
-		public void DestroyInterstitial()
-		{
-			Debug.Log("Ad destroyed: " + m_ad);
-		}
+		//Not called by the game
+		public void HideBannerView() {}
+		public void DestroyBannerView() {}
+		public void DestroyInterstitial() {}
 	}
 }

@@ -59,7 +59,7 @@ namespace UnityEngine
 		//As in Unity, a destroyed object equals null
 		public static bool operator ==(Object x, Object y)
 		{
-			return IsNull(x) ? IsNull(y) : !IsNull(y) && ReferenceEquals(x, y);
+			return IsNull(x) ? IsNull(y) : ReferenceEquals(x, y);
 		}
 		public static bool operator !=(Object x, Object y)
 		{
