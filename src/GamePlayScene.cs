@@ -133,6 +133,9 @@ public class GamePlayScene : MonoBehaviour {
 	{
 		container.GetComponent<BlockContainer>().TileNoTapDisapear ();
 		yield return new WaitForSeconds (0.1f);
+		//A later call for a block already taken from the list has nothing left to do
+		if(m_blockContainerList[0].gameObject != container)
+			yield break;
 		Destroy (container);
 		m_blockContainerList.RemoveAt (0);
 		m_blockContainerList.Insert (9, CreateContainer (m_blockContainerList[8].transform.localPosition.y+blockHeight));

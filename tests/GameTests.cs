@@ -132,6 +132,13 @@ public class GameTests
 		Assert.True(row == null);
 		Assert.Equal(10, m_scene.m_blockContainerList.Count);
 		Assert.Equal(top.transform.localPosition.y + 284, m_scene.m_blockContainerList[9].transform.localPosition.y, 3);
+		//A row tapped as it leaves the bottom is replaced alone
+		UIWidget next = m_scene.m_blockContainerList[1];
+		while(Row(0).transform.localPosition.y > -690)
+			Engine.Step();
+		Row(0).m_tileTap.OnPress(true);
+		Engine.Run(0.2f);
+		Assert.Equal(next, m_scene.m_blockContainerList[0]);
 	}
 
 	[Fact]
