@@ -196,7 +196,7 @@ public class GamePlayScene : MonoBehaviour {
 	//Create block with value
 	private UIWidget CreateContainer(float positionY)
 	{
-		UIWidget container = (UIWidget)Instantiate(m_containerBlock) as UIWidget;
+		UIWidget container = (UIWidget)Instantiate(m_containerBlock);
 		container.transform.parent = m_areaBlock.transform;
 		container.transform.localScale = new Vector3(1,1,1);
 		container.GetComponent<BlockContainer>().m_tileNoTapList = new List<TileNoTap>();
@@ -204,10 +204,10 @@ public class GamePlayScene : MonoBehaviour {
 		int randValue = Random.Range(0,4);
 		for(int i=0;i<4;i++)
 		{
-			UISprite tileSprite = new UISprite();
+			UISprite tileSprite;
 			if(randValue == i)
 			{
-				tileSprite = (UISprite)Instantiate(m_tileTap) as UISprite;
+				tileSprite = (UISprite)Instantiate(m_tileTap);
 				container.GetComponent<BlockContainer>().m_tileTap = tileSprite.GetComponent<TileTap>();
 				tileSprite.GetComponent<TileTap>().m_parent = container;
 				tileSprite.depth = blockDepth;
@@ -216,7 +216,7 @@ public class GamePlayScene : MonoBehaviour {
 			}
 			else
 			{
-				tileSprite = (UISprite)Instantiate(m_tileNotap) as UISprite;
+				tileSprite = (UISprite)Instantiate(m_tileNotap);
 				tileSprite.GetComponent<TileNoTap>().m_parent = container;
 				container.GetComponent<BlockContainer>().m_tileNoTapList.Add(tileSprite.GetComponent<TileNoTap>());
 			}
