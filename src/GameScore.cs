@@ -24,24 +24,24 @@ public class GameScore : MonoBehaviour
 	public void SetScore()
 	{
 		//Get all score and make it to arraylist.
-		ArrayList m_scoreList = new ArrayList();
+		ArrayList scoreList = new ArrayList();
 		for(int i=1;i<6;i++)
 		{
-			m_scoreList.Add(PlayerPrefs.GetInt("score"+i));
+			scoreList.Add(PlayerPrefs.GetInt("score"+i));
 		}
 		//Add Current Score
-		m_scoreList.Add(GamePlayScene.GetInstance().m_score);
+		scoreList.Add(GamePlayScene.GetInstance().m_score);
 		//Create sorting class
 		IComparer reverseSort = new ReverseSort();
 		//Sort all score
-		m_scoreList.Sort(reverseSort);
-		int last_index = m_scoreList.LastIndexOf(GamePlayScene.GetInstance().m_score);
+		scoreList.Sort(reverseSort);
+		int last_index = scoreList.LastIndexOf(GamePlayScene.GetInstance().m_score);
 		Debug.Log("LAST INDEX : "+last_index);
 		//Apply sorting result to arraylist
 		for(int i=0;i<5;i++)
 		{
 			//Insert sorting top5 score to playerpreference.
-			PlayerPrefs.SetInt("score"+(i+1),int.Parse(m_scoreList[i].ToString()));
+			PlayerPrefs.SetInt("score"+(i+1),(int)scoreList[i]);
 		}
 	}
 	//Show Score
