@@ -253,12 +253,12 @@ public class GamePlayScene : MonoBehaviour {
 				foreach(UIWidget block in m_blockContainerList)
 				{
 					//Create move animation
-					Hashtable temp = new Hashtable ();
-					temp.Add ("time", 0.2f);
-					temp.Add ("islocal",true);
-					temp.Add ("easetype", iTween.EaseType.linear);
-					temp.Add("y",block.transform.localPosition.y - movePosY);
-					iTween.MoveTo(block.gameObject,temp);
+					Hashtable moveArgs = new Hashtable ();
+					moveArgs.Add ("time", 0.2f);
+					moveArgs.Add ("islocal",true);
+					moveArgs.Add ("easetype", iTween.EaseType.linear);
+					moveArgs.Add("y",block.transform.localPosition.y - movePosY);
+					iTween.MoveTo(block.gameObject,moveArgs);
 				}
 				StartCoroutine(PlayTileBlink());
 			break;
